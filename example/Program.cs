@@ -37,6 +37,7 @@ public static unsafe class Game
 		Allocator allocator = Allocator.Persistent;
 		void** args = stackalloc void*[] { &allocator, &capacity, &comparator };
 		IL2CPP.il2cpp_runtime_invoke(IL2CPP.GetIl2CppMethodByToken(klass, 100663303), IL2CPP.il2cpp_object_unbox(heap), args, ref exception);
+		Il2CppException.RaiseExceptionIfNecessary(exception);
 		foreach (T item in items)
 			Insert<T, U>(heap, item);
 		return heap;
@@ -47,6 +48,8 @@ public static unsafe class Game
 	{
 		IntPtr exception = IntPtr.Zero;
 		void* args = &item;
-		return IL2CPP.il2cpp_runtime_invoke(IL2CPP.GetIl2CppMethodByToken(Il2CppClassPointerStore<NativeHeap<T, U>>.NativeClassPtr, 100663312), IL2CPP.il2cpp_object_unbox(heap), &args, ref exception);
+		IntPtr index = IL2CPP.il2cpp_runtime_invoke(IL2CPP.GetIl2CppMethodByToken(Il2CppClassPointerStore<NativeHeap<T, U>>.NativeClassPtr, 100663312), IL2CPP.il2cpp_object_unbox(heap), &args, ref exception);
+		Il2CppException.RaiseExceptionIfNecessary(exception);
+		return index;
 	}
 }
