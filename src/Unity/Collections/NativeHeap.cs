@@ -44,10 +44,10 @@ public sealed class NativeHeap<T, U> : Il2CppSystem.ValueType where T : new() wh
 		[CachedScanResults(RefRangeStart = 25506, RefRangeEnd = 25561, XrefRangeStart = 25506, XrefRangeEnd = 25561, MetadataInitTokenRva = 0L, MetadataInitFlagRva = 0L)]
 		get
 		{
-			IntPtr intPtr = default(IntPtr);
-			IntPtr intPtr2 = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_get_IsUsingSafetyChecks_Public_Static_get_Boolean_0, (IntPtr)0, null, ref intPtr);
-			Il2CppException.RaiseExceptionIfNecessary(intPtr);
-			return *(bool*)(IntPtr)IL2CPP.il2cpp_object_unbox(intPtr2);
+			IntPtr exception = default(IntPtr);
+			IntPtr result = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_get_IsUsingSafetyChecks_Public_Static_get_Boolean_0, IntPtr.Zero, null, ref exception);
+			Il2CppException.RaiseExceptionIfNecessary(exception);
+			return *(bool*)IL2CPP.il2cpp_object_unbox(result);
 		}
 	}
 
@@ -56,13 +56,13 @@ public sealed class NativeHeap<T, U> : Il2CppSystem.ValueType where T : new() wh
 		[CallerCount(0)]
 		get
 		{
-			IntPtr intPtr = default(IntPtr);
+			IntPtr exception = default(IntPtr);
 			// Native instance methods on a value type take the address of the unboxed data as
 			// their receiver, so this is unboxed before the call.
-			IntPtr intPtr2 = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_get_Capacity_Public_get_Int32_0, IL2CPP.il2cpp_object_unbox(IL2CPP.Il2CppObjectBaseToPtrNotNull(this)), null, ref intPtr);
-			Il2CppException.RaiseExceptionIfNecessary(intPtr);
+			IntPtr result = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_get_Capacity_Public_get_Int32_0, IL2CPP.il2cpp_object_unbox(IL2CPP.Il2CppObjectBaseToPtrNotNull(this)), null, ref exception);
+			Il2CppException.RaiseExceptionIfNecessary(exception);
 			// The int comes back boxed; unboxing yields the address the value is read from.
-			return *(int*)(IntPtr)IL2CPP.il2cpp_object_unbox(intPtr2);
+			return *(int*)IL2CPP.il2cpp_object_unbox(result);
 		}
 	}
 
@@ -72,10 +72,10 @@ public sealed class NativeHeap<T, U> : Il2CppSystem.ValueType where T : new() wh
 		[CachedScanResults(RefRangeStart = 486100, RefRangeEnd = 486102, XrefRangeStart = 486100, XrefRangeEnd = 486100, MetadataInitTokenRva = 0L, MetadataInitFlagRva = 0L)]
 		get
 		{
-			IntPtr intPtr = default(IntPtr);
-			IntPtr intPtr2 = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_get_Count_Public_get_Int32_0, IL2CPP.il2cpp_object_unbox(IL2CPP.Il2CppObjectBaseToPtrNotNull(this)), null, ref intPtr);
-			Il2CppException.RaiseExceptionIfNecessary(intPtr);
-			return *(int*)(IntPtr)IL2CPP.il2cpp_object_unbox(intPtr2);
+			IntPtr exception = default(IntPtr);
+			IntPtr result = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_get_Count_Public_get_Int32_0, IL2CPP.il2cpp_object_unbox(IL2CPP.Il2CppObjectBaseToPtrNotNull(this)), null, ref exception);
+			Il2CppException.RaiseExceptionIfNecessary(exception);
+			return *(int*)IL2CPP.il2cpp_object_unbox(result);
 		}
 	}
 
@@ -87,37 +87,37 @@ public sealed class NativeHeap<T, U> : Il2CppSystem.ValueType where T : new() wh
 	[CachedScanResults(RefRangeStart = 0, RefRangeEnd = 0, XrefRangeStart = 486105, XrefRangeEnd = 486109, MetadataInitTokenRva = 0L, MetadataInitFlagRva = 0L)]
 	public unsafe void Dispose()
 	{
-		IntPtr intPtr = default(IntPtr);
-		IntPtr intPtr2 = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_Dispose_Public_Virtual_Final_New_Void_0, IL2CPP.il2cpp_object_unbox(IL2CPP.Il2CppObjectBaseToPtrNotNull(this)), null, ref intPtr);
-		Il2CppException.RaiseExceptionIfNecessary(intPtr);
+		IntPtr exception = default(IntPtr);
+		IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_Dispose_Public_Virtual_Final_New_Void_0, IL2CPP.il2cpp_object_unbox(IL2CPP.Il2CppObjectBaseToPtrNotNull(this)), null, ref exception);
+		Il2CppException.RaiseExceptionIfNecessary(exception);
 	}
 
 	[CallerCount(0)]
 	public unsafe void Clear()
 	{
-		IntPtr intPtr = default(IntPtr);
-		IntPtr intPtr2 = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_Clear_Public_Void_0, IL2CPP.il2cpp_object_unbox(IL2CPP.Il2CppObjectBaseToPtrNotNull(this)), null, ref intPtr);
-		Il2CppException.RaiseExceptionIfNecessary(intPtr);
+		IntPtr exception = default(IntPtr);
+		IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_Clear_Public_Void_0, IL2CPP.il2cpp_object_unbox(IL2CPP.Il2CppObjectBaseToPtrNotNull(this)), null, ref exception);
+		Il2CppException.RaiseExceptionIfNecessary(exception);
 	}
 
 	[CallerCount(0)]
 	[CachedScanResults(RefRangeStart = 0, RefRangeEnd = 0, XrefRangeStart = 486112, XrefRangeEnd = 486116, MetadataInitTokenRva = 41795488L, MetadataInitFlagRva = 53663567L)]
 	public unsafe T Peek()
 	{
-		IntPtr intPtr = default(IntPtr);
-		IntPtr intPtr2 = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_Peek_Public_T_0, IL2CPP.il2cpp_object_unbox(IL2CPP.Il2CppObjectBaseToPtrNotNull(this)), null, ref intPtr);
-		Il2CppException.RaiseExceptionIfNecessary(intPtr);
-		return IL2CPP.PointerToValueGeneric<T>(intPtr2, false, true);
+		IntPtr exception = default(IntPtr);
+		IntPtr result = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_Peek_Public_T_0, IL2CPP.il2cpp_object_unbox(IL2CPP.Il2CppObjectBaseToPtrNotNull(this)), null, ref exception);
+		Il2CppException.RaiseExceptionIfNecessary(exception);
+		return IL2CPP.PointerToValueGeneric<T>(result, false, true);
 	}
 
 	[CallerCount(1)]
 	[CachedScanResults(RefRangeStart = 486121, RefRangeEnd = 486122, XrefRangeStart = 486118, XrefRangeEnd = 486121, MetadataInitTokenRva = 41795520L, MetadataInitFlagRva = 53663568L)]
 	public unsafe T Pop()
 	{
-		IntPtr intPtr = default(IntPtr);
-		IntPtr intPtr2 = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_Pop_Public_T_0, IL2CPP.il2cpp_object_unbox(IL2CPP.Il2CppObjectBaseToPtrNotNull(this)), null, ref intPtr);
-		Il2CppException.RaiseExceptionIfNecessary(intPtr);
-		return IL2CPP.PointerToValueGeneric<T>(intPtr2, false, true);
+		IntPtr exception = default(IntPtr);
+		IntPtr result = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_Pop_Public_T_0, IL2CPP.il2cpp_object_unbox(IL2CPP.Il2CppObjectBaseToPtrNotNull(this)), null, ref exception);
+		Il2CppException.RaiseExceptionIfNecessary(exception);
+		return IL2CPP.PointerToValueGeneric<T>(result, false, true);
 	}
 
 	/// <summary>
