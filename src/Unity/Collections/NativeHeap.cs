@@ -185,8 +185,8 @@ public sealed class NativeHeap<T, U> : Il2CppSystem.ValueType where T : new() wh
 		{
 			// Field access adds the native field offset to the boxed object pointer itself,
 			// whereas method calls pass the unboxed address.
-			IntPtr value = (IntPtr)((byte*)(IntPtr)IL2CPP.Il2CppObjectBaseToPtrNotNull(this) + (int)IL2CPP.il2cpp_field_get_offset(NativeFieldInfoPtr__allocator));
-			return *(Allocator*)(void*)value;
+			IntPtr fieldPointer = (IntPtr)((byte*)IL2CPP.Il2CppObjectBaseToPtrNotNull(this) + (int)IL2CPP.il2cpp_field_get_offset(NativeFieldInfoPtr__allocator));
+			return *(Allocator*)fieldPointer;
 		}
 		// Writes straight into native memory, so the native heap sees the new allocator at once.
 		set
@@ -199,10 +199,10 @@ public sealed class NativeHeap<T, U> : Il2CppSystem.ValueType where T : new() wh
 	{
 		get
 		{
-			IntPtr intPtr = (IntPtr)((byte*)(IntPtr)IL2CPP.Il2CppObjectBaseToPtrNotNull(this) + (int)IL2CPP.il2cpp_field_get_offset(NativeFieldInfoPtr__comparator));
+			IntPtr fieldPointer = (IntPtr)((byte*)IL2CPP.Il2CppObjectBaseToPtrNotNull(this) + (int)IL2CPP.il2cpp_field_get_offset(NativeFieldInfoPtr__comparator));
 			// isFieldPointer true: the pointer addresses the field storage directly, not a boxed
 			// return value.
-			return IL2CPP.PointerToValueGeneric<U>(intPtr, true, false);
+			return IL2CPP.PointerToValueGeneric<U>(fieldPointer, true, false);
 		}
 	}
 
@@ -240,8 +240,8 @@ public sealed class NativeHeap<T, U> : Il2CppSystem.ValueType where T : new() wh
 			{
 				// As with the outer fields, the offset is applied to the boxed object pointer and
 				// read as field storage.
-				IntPtr intPtr = (IntPtr)((byte*)(IntPtr)IL2CPP.Il2CppObjectBaseToPtrNotNull(this) + (int)IL2CPP.il2cpp_field_get_offset(NativeFieldInfoPtr_Item));
-				return IL2CPP.PointerToValueGeneric<T>(intPtr, true, false);
+				IntPtr fieldPointer = (IntPtr)((byte*)IL2CPP.Il2CppObjectBaseToPtrNotNull(this) + (int)IL2CPP.il2cpp_field_get_offset(NativeFieldInfoPtr_Item));
+				return IL2CPP.PointerToValueGeneric<T>(fieldPointer, true, false);
 			}
 		}
 
@@ -249,8 +249,8 @@ public sealed class NativeHeap<T, U> : Il2CppSystem.ValueType where T : new() wh
 		{
 			get
 			{
-				IntPtr value = (IntPtr)((byte*)(IntPtr)IL2CPP.Il2CppObjectBaseToPtrNotNull(this) + (int)IL2CPP.il2cpp_field_get_offset(NativeFieldInfoPtr_TableIndex));
-				return *(int*)(void*)value;
+				IntPtr fieldPointer = (IntPtr)((byte*)IL2CPP.Il2CppObjectBaseToPtrNotNull(this) + (int)IL2CPP.il2cpp_field_get_offset(NativeFieldInfoPtr_TableIndex));
+				return *(int*)fieldPointer;
 			}
 			// Writes into native memory in place; no copy of the node is made.
 			set
